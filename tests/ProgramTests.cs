@@ -1,0 +1,56 @@
+using System;
+using System.Collections.Concurrent;
+using System.Diagnostics;
+using Xunit;
+
+// Each program runs as its own process, as it does when started; most never end, so it is killed at the end.
+sealed class Run : IDisposable
+{
+    const int Bound = 15000;
+    readonly BlockingCollection<string> lines = new();
+    public readonly Process Process;
+
+    public Run(string name)
+    {
+        Process = Process.Start(new ProcessStartInfo("dotnet", name + ".dll")
+        {
+            WorkingDirectory = AppContext.BaseDirectory,
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        });
+        Process.OutputDataReceived += (_, e) => { if (e.Data != null) lines.Add(e.Data); };
+        Process.BeginOutputReadLine();
+    }
+
+    public string Next() => lines.TryTake(out string line, Bound) ? line : null;
+
+    public string Errors()
+    {
+        var errors = Process.StandardError.ReadToEndAsync();
+        Assert.True(Process.WaitForExit(Bound) && errors.Wait(Bound));
+        return errors.Result;
+    }
+
+    public void Dispose() => Process.Kill(true);
+}
+
+public class ProgramTests
+{
+    [Fact]
+    public void LocksKeepBothThreadsRunning()
+    {
+        using var run = new Run("TwoThreadsInTheLocks");
+        Assert.False(run.Process.WaitForExit(2000));
+        run.Process.Kill(true);
+        Assert.Equal("", run.Errors());
+    }
+
+    [Fact]
+    public void RaceEndsInTheUnhandledException()
+    {
+        using var run = new Run("TwoThreadsAtTheRaces");
+        Assert.Contains("Unhandled exception. System.Exception", run.Errors());
+        Assert.NotEqual(0, run.Process.ExitCode);
+    }
+}
