@@ -53,4 +53,24 @@ public class ProgramTests
         Assert.Contains("Unhandled exception. System.Exception", run.Errors());
         Assert.NotEqual(0, run.Process.ExitCode);
     }
+
+    [Fact]
+    public void HelloWorldPrintsAndEnds()
+    {
+        using var run = new Run("HelloWorld");
+        Assert.Equal("Hello World", run.Next());
+        Assert.Equal("", run.Errors());
+        Assert.Equal(0, run.Process.ExitCode);
+    }
+
+    [Fact]
+    public void EvenAndIndentedOddNumbersInterleave()
+    {
+        using var run = new Run("TwoThreads");
+        var first = new[] { run.Next(), run.Next(), run.Next(), run.Next(), run.Next() };
+        Assert.Contains("0", first);
+        Assert.Contains("2", first);
+        Assert.Contains("     1", first);
+        Assert.Contains("     3", first);
+    }
 }
