@@ -25,6 +25,16 @@ sealed class Run : IDisposable
 
     public string Next() => lines.TryTake(out string line, Bound) ? line : null;
 
+    // Skips lines until the expected one; fails when none comes in time.
+    public void WaitFor(string expected)
+    {
+        var clock = Stopwatch.StartNew();
+        while (Next() != expected)
+            Assert.True(clock.ElapsedMilliseconds < Bound);
+    }
+
+    public void Type(string line) => Process.StandardInput.WriteLine(line);
+
     public string Errors()
     {
         var errors = Process.StandardError.ReadToEndAsync();
@@ -72,5 +82,26 @@ public class ProgramTests
         Assert.Contains("2", first);
         Assert.Contains("     1", first);
         Assert.Contains("     3", first);
+    }
+
+    [Fact]
+    public void LedFollowsTheButton()
+    {
+        using var run = new Run("LightSwitch");
+        run.WaitFor("pin 2 = 0");
+        run.Type("1 1");
+        run.WaitFor("pin 2 = 1");
+        run.Type("1 0");
+        run.WaitFor("pin 2 = 0");
+    }
+
+    [Fact]
+    public void VoltageReaderPowersTheSensorAndPrintsVolts()
+    {
+        using var run = new Run("VoltageReader");
+        run.Type("A0 0.5");
+        run.WaitFor("pin 3 = 0");
+        run.WaitFor("pin 4 = 1");
+        run.WaitFor("1.65");
     }
 }
