@@ -1,5 +1,8 @@
 internal class VoltageReader
 {
+    // Kept for the program's life: a collected port releases its pin and the sensor loses power.
+    static Microsoft.SPOT.Hardware.OutputPort lowPort, highPort;
+
     static void Main()
     {
         // Setup GlobalParameters
@@ -9,9 +12,9 @@ internal class VoltageReader
         var analogPin = new Microsoft.SPOT.Hardware.AnalogInput(Configuration.Parameters.AnalogPin);
 
         // Setup other pins for the sensors
-        new Microsoft.SPOT.Hardware.OutputPort(Configuration.Parameters.LowPin, false);
-        // Low and high pins power the sensor; the ports are never stored.
-        new Microsoft.SPOT.Hardware.OutputPort(Configuration.Parameters.HighPin, true);
+        lowPort = new Microsoft.SPOT.Hardware.OutputPort(Configuration.Parameters.LowPin, false);
+        // Low and high pins power the sensor.
+        highPort = new Microsoft.SPOT.Hardware.OutputPort(Configuration.Parameters.HighPin, true);
 
         // Scale multiplies the raw reading, so Read() returns volts in 0 to 3.3 rather than a
         // fraction.
