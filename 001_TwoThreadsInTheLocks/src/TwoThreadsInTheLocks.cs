@@ -11,8 +11,8 @@ class TwoThreadsInTheLocks {
         t1.Start();
         t2.Start();
 
-        // Sleep(-1) is Timeout.Infinite, so Main never returns and the two workers keep running.
-        Thread.Sleep(-1);
+        // Main never returns and the two workers keep running.
+        Thread.Sleep(Timeout.Infinite);
     }
 
     static void Activity1() {
